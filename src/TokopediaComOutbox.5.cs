@@ -1,0 +1,161 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace Obsalin
+{
+    public partial class TokopediaComOutbox : UserControl
+    {
+        public async void OnTimerNextProcess(Object source, EventArgs e)
+        {
+            try
+            {
+                await ProcessMessage();
+            }
+            catch (Exception ex)
+            {
+#if DEBUG
+                Debugger.Break();
+#endif
+                MessageBox.Show(ex.Message, "");
+            }
+        }
+
+        public async Task ProcessMessage()
+        {
+            int type = 0;
+
+            try
+            {
+                type = 1;
+
+                if (LstOutbox.Count > 0)
+                {
+                    type = 2;
+
+                    Outbox outbox = null;
+
+                    outbox = LstOutbox.Dequeue();
+
+                    AdaPerubahan = true;
+
+                    type = 3;
+
+                    if (outbox != null)
+                    {
+                        type = 4;
+
+                        var msg = outbox.FirstMessage;
+
+                        if (msg == "")
+                        {
+                            outbox.Messages.Remove(outbox.FirstMessage);
+                        }
+
+                        type = 7;
+
+                        if (!string.IsNullOrEmpty(msg))
+                        {
+                            if (outbox.IsSendPerMessage)
+                            {
+                                type = 8;
+
+                                _ = Invoke(new Action(async () =>
+                                {
+                                    await FrmInduk.sendMessage(outbox.ToId, msg, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId);
+                                }));
+
+                                SaveOutboxToSessionFile();
+
+                                type = 9;
+
+                                NextPriority++;
+                                outbox.Priority = NextPriority;
+                                outbox.Messages.Remove(outbox.FirstMessage);
+                                outbox.MessageCount = outbox.Messages.Count() + outbox.Files.Count();
+
+                                type = 10;
+
+                                if (outbox.Messages.Count() > 0)
+                                {
+                                    outbox.FirstMessage = outbox.Messages.FirstOrDefault();
+
+                                    LstOutbox.Enqueue(outbox, outbox.Priority);
+
+                                    AdaPerubahan = true;
+                                }
+                                else
+                                {
+                                    outbox.FirstMessage = "";
+                                }
+                            }
+                            else
+                            {
+                                type = 11;
+
+                                foreach (var s in outbox.Messages)
+                                {
+                                    _ = Invoke(new Action(async () =>
+                                    {
+                                        await FrmInduk.sendMessage(outbox.ToId, s, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId);
+                                    }));
+
+                                    SaveOutboxToSessionFile();
+                                    Application.DoEvents();
+
+                                    await Task.Delay(1000 * 2);
+                                }
+
+                                type = 12;
+
+                                outbox.Messages.Clear();
+                                outbox.MessageCount = outbox.Messages.Count() + outbox.Files.Count();
+                            }
+                        }
+
+                        type = 12;
+
+                        if (outbox.Files.Count() > 0 && outbox.Messages.Count() == 0)
+                        {
+                            type = 13;
+
+                            foreach (var file in outbox.Files)
+                            {
+                                var f = file;
+
+                                type = 16;
+
+                                _ = Invoke(new Action(async () =>
+                                {
+                                    _ = FrmInduk.sendMessage(outbox.ToId, f.Filename, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId);
+                                }));
+
+                                SaveOutboxToSessionFile();
+                                Application.DoEvents();
+
+                                await Task.Delay(1000 * 2);
+                            }
+                        }
+
+                        SaveOutboxToSessionFile();
+                        Application.DoEvents();
+
+                        await Task.Delay(1000 * 2);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                App.Debug($"{type} - {ex.Message}");
+            }
+
+            if (!IsStopped)
+            {
+                SetTimerNextProcess();
+                TimerNextProcess.Start();
+            }
+        }
+    }
+}
