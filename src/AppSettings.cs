@@ -63,6 +63,13 @@ namespace Obsalin
         public int IntervalFastMin { get; set; }
         public int IntervalFastMax { get; set; }
         public bool IsLoadImage { get; set; }
+        /// <summary>
+        /// The outbox worker's intervals in seconds: between two entries, and after the countdown.
+        /// </summary>
+        public int OutboxMinInterval { get; set; }
+        public int OutboxMaxInterval { get; set; }
+        public int NextProcessMin { get; set; }
+        public int NextProcessMax { get; set; }
 
         /// <summary>
         /// Setting every property here, even those whose default equals the type's zero value,
@@ -76,6 +83,10 @@ namespace Obsalin
             IntervalNormalMax = 30;
             IntervalFastMin = 10;
             IntervalFastMax = 30;
+            OutboxMinInterval = 10;
+            OutboxMaxInterval = 30;
+            NextProcessMin = 10;
+            NextProcessMax = 30;
             // 20_000 ms is 20 seconds, which matches the defaults stated in the property summaries
             // above.
             authTimeoutMs = 20_000;

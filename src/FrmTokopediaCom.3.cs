@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Obsalin.AutoDM;
 using PriorityQueues;
 using RabbitMQ.Client;
 using RabbitMQ.Client.Events;

@@ -12,8 +12,6 @@ using System.Net.Http.Headers;
 
 namespace Obsalin
 {
-    [ComVisible(true)]
-    [ClassInterface(ClassInterfaceType.AutoDual)]
     public partial class FrmTokopediaCom : FrmWithCallBack
     {
         public async Task GetUser()

@@ -7,14 +7,6 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Obsalin.Shared.Framework;
-using Obsalin.Shared.Framework.Models;
-using Obsalin.Shared.Framework.Models.Contact;
-using Obsalin.Shared.Framework.Service;
-using Obsalin.Shared.Framework.Service.Contact;
-using Obsalin.Shared.Framework.Service.Im;
-using Obsalin.Shared.Model.Im;
-using Obsalin.Shared.Model.Sys;
 using RabbitMQ.Client;
 using Sunny.UI;
 

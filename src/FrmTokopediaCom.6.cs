@@ -96,6 +96,7 @@ namespace Obsalin
                 if (IsDebug)
                     SetTreeviewTooltipByTag(ToolCode, "");
 
+                StartQueue();
                 idAwait = 3;
                 int interval = 10000, i = 0;
                 for (; i < interval / 100; i++)

@@ -4,7 +4,6 @@ using System;
 using WebView2.DevTools.Dom;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
-using Obsalin.Shared;
 using System.Runtime.InteropServices;
 using System.Collections.Concurrent;
 using System.Net.Http;
@@ -13,8 +12,6 @@ using PriorityQueues;
 
 namespace Obsalin
 {    
-    [System.Runtime.InteropServices.ComVisible(true)]
-    [System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.AutoDual)]
     public partial class FrmTokopediaCom : FrmWithCallBack
     {
         public async void Stop()
@@ -30,6 +27,8 @@ namespace Obsalin
             Driver?.DisposeAsync();
             Browser?.Ct?.DisposeAsync();
             Browser?.DisposeBrowser();
+            consumerConnection?.Close();
+            _connection?.Close();
         }
 
         public async void Test(string Cmd)

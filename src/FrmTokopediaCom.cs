@@ -9,9 +9,6 @@
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Obsalin.Models;
-using Obsalin.Objects;
-using Obsalin.Repositories;
 using PriorityQueues;
 using RabbitMQ.Client;
 using Sunny.UI;

@@ -1,5 +1,3 @@
-using Obsalin.Shared.Models;
-using Obsalin.Shared.MongoDB.Collections;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -60,7 +58,7 @@ namespace Obsalin
         public static string f5cd41026e9d4cbe45117ddf46038b34() => "vfv26b1e355cd324ec54f29ab69ef53b";
         public static string c5b16fa0293c7f22781b712c6bc40253() => "va78f120fa2b55d9ff7f4d9e10v98a71";
 
-        private void StopProcess()
+        private void DoStopWorker()
         {
             IsStopped = true;
             TimerNextProcess.Enabled = false;

@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
-using Obsalin.Common;
 using PriorityQueues;
-using SunnyUI;
 using System;
 using System.Net.Http;
 
