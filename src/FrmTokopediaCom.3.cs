@@ -26,9 +26,7 @@ namespace Obsalin
             {
                 if (ex.Message.Contains("CefSharp.Web.WebClientException: Code: 8;"))
                 {
-                    msg = msg.Replace(Environment.NewLine, "").Replace("", "").Replace("", "").Replace("", "");
-                    msg = msg.Replace("", "");
-                    msg = msg.Replace("", "");
+                    msg = msg.Replace(Environment.NewLine, "");
 
                     AddLog(msg, "", true);
                     if (frmCaller != null)

@@ -95,25 +95,41 @@ namespace Tests
             return form;
         }
 
-        // Answers the next modal dialog that the program shows, and hands back the dialog.
-        public static Task<Form> Answer(Action<Form> answer)
+        // Answers the next modal dialog that the program shows, and hands back its text.
+        public static Task<string> Answer(Action<Form> answer)
         {
-            var shown = new TaskCompletionSource<Form>();
+            var shown = new TaskCompletionSource<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            var end = DateTime.Now.AddSeconds(20);
             timer.Tick += (s, e) =>
             {
+                if (DateTime.Now > end)
+                {
+                    timer.Dispose();
+                    shown.SetException(new TimeoutException("no dialog"));
+                }
                 var dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                 if (dialog == null)
                     return;
                 timer.Dispose();
+                var text = string.Join(" ", dialog.Controls.OfType<Label>().Select(l => l.Text));
                 answer(dialog);
-                shown.SetResult(dialog);
+                shown.SetResult(text);
             };
             timer.Start();
             return shown.Task;
         }
 
-        public static string DialogText(Form dialog) => string.Join(" ", dialog.Controls.OfType<Label>().Select(l => l.Text));
+        public static void ClickMenu(FrmTokopediaCom form, string text)
+        {
+            var node = form.Aside.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Single(n => n.Text.StartsWith(text));
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Aside, new object[] { new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+        }
+
+        // A designer field or private member, as the program's own code sees it.
+        public static T Get<T>(object owner, string name) => (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).GetValue(owner);
+
+        public static bool Logged(FrmTokopediaCom form, string text) => form.DataLog.Any(l => l.Message.Contains(text));
 
         public static Task<string> SentChats() => new HttpClient().GetStringAsync(App.UrlUtama + "/chat/sent");
     }
