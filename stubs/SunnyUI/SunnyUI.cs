@@ -167,6 +167,14 @@ namespace Sunny.UI
                 ItemSize = value ? new Size(150, 40) : new Size(0, 1);
             }
         }
+
+        // Only the selected page shows, also after the selection was cleared.
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            foreach (TabPage page in TabPages)
+                ((Control)page).Visible = page == SelectedTab;
+        }
     }
 
     public class UILabel : Label
