@@ -11,21 +11,13 @@ namespace Tests
     public class BrowserTests
     {
         [Fact]
-        public Task SignsInAndReadsTheUserFromTheCookie() => Ui.Run(async () =>
+        public Task SignsInAndReadsTheUserFromTheCookie() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                Assert.Equal("42", form.currentUserId);
-                Assert.Contains("tkpd_account=42;", form.currentCookies);
-                Assert.True(Ui.Logged(form, "AutoLogin : seller@example.com"));
-                Assert.True(Ui.Logged(form, "GetUser : 42"));
-                Assert.True(form.ImgIndikator.On);
-            }
-            finally
-            {
-                form.Close();
-            }
+            Assert.Equal("42", form.currentUserId);
+            Assert.Contains("tkpd_account=42;", form.currentCookies);
+            Assert.True(Ui.Logged(form, "AutoLogin : seller@example.com"));
+            Assert.True(Ui.Logged(form, "GetUser : 42"));
+            Assert.True(form.ImgIndikator.On);
         });
 
         [Fact]
@@ -47,94 +39,62 @@ namespace Tests
         });
 
         [Fact]
-        public Task ReloadBringsTheSignedInPageBackSigningInAgainWhenAsked() => Ui.Run(async () =>
+        public Task ReloadBringsTheSignedInPageBackSigningInAgainWhenAsked() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                form.Browser.WebView.CoreWebView2.CookieManager.DeleteAllCookies();
-                Ui.ClickMenu(form, "Reload");
-                await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("GetUser : 42")) == 2);
-                Assert.EndsWith("/inbox2", form.Browser.WebView.CoreWebView2.Source);
-                Assert.Equal(2, form.DataLog.Count(l => l.Message.StartsWith("AutoLogin : seller")));
-                Assert.True(Ui.Logged(form, "ReloadWait"));
-            }
-            finally
-            {
-                form.Close();
-            }
+            form.Browser.WebView.CoreWebView2.CookieManager.DeleteAllCookies();
+            Ui.ClickMenu(form, "Reload");
+            await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("GetUser : 42")) == 2);
+            Assert.EndsWith("/inbox2", form.Browser.WebView.CoreWebView2.Source);
+            Assert.Equal(2, form.DataLog.Count(l => l.Message.StartsWith("AutoLogin : seller")));
+            Assert.True(Ui.Logged(form, "ReloadWait"));
         });
 
         [Fact]
-        public Task ClearingTheCacheAsksThenSignsInAgain() => Ui.Run(async () =>
+        public Task ClearingTheCacheAsksThenSignsInAgain() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                var declined = Ui.Answer(dialog => dialog.CancelButton.PerformClick());
-                Ui.ClickMenu(form, "ClearCache");
-                await declined;
-                Assert.NotEmpty(await form.Browser.WebView.CoreWebView2.CookieManager.GetCookiesAsync(form.UrlUtama));
+            var declined = Ui.Answer(dialog => dialog.CancelButton.PerformClick());
+            Ui.ClickMenu(form, "ClearCache");
+            await declined;
+            Assert.NotEmpty(await form.Browser.WebView.CoreWebView2.CookieManager.GetCookiesAsync(form.UrlUtama));
 
-                var accepted = Ui.Answer(dialog => dialog.AcceptButton.PerformClick());
-                Ui.ClickMenu(form, "ClearCache");
-                await accepted;
-                await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("AutoLogin : seller")) == 2);
-                await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("GetUser : 42")) == 2);
-                Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "Successfully");
-            }
-            finally
-            {
-                form.Close();
-            }
+            var accepted = Ui.Answer(dialog => dialog.AcceptButton.PerformClick());
+            Ui.ClickMenu(form, "ClearCache");
+            await accepted;
+            await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("AutoLogin : seller")) == 2);
+            await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("GetUser : 42")) == 2);
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Text == "Successfully");
         });
 
         [Fact]
-        public Task GetLocalFileDownloadsOnceThenAnswersFromItsList() => Ui.Run(async () =>
+        public Task GetLocalFileDownloadsOnceThenAnswersFromItsList() => Ui.Run(false, async form =>
         {
-            var form = Ui.OpenForm();
-            try
-            {
-                var url = form.UrlUtama + "/inbox2?file=" + Guid.NewGuid();
-                var file = await form.GetLocalFile(url);
-                Assert.StartsWith(form.RootBrowserFolder, file.Replace('\\', Path.DirectorySeparatorChar));
-                Assert.Contains("password", File.ReadAllText(file));
+            var url = form.UrlUtama + "/inbox2?file=" + Guid.NewGuid();
+            var file = await form.GetLocalFile(url);
+            Assert.StartsWith(form.RootBrowserFolder, file.Replace('\\', Path.DirectorySeparatorChar));
+            Assert.Contains("password", File.ReadAllText(file));
 
-                File.Delete(file);
-                Assert.Equal(file, await form.GetLocalFile(url));
-                Assert.False(File.Exists(file));
-            }
-            finally
-            {
-                form.Close();
-            }
+            File.Delete(file);
+            Assert.Equal(file, await form.GetLocalFile(url));
+            Assert.False(File.Exists(file));
         });
 
         [Fact]
-        public Task ErrorHandlerReloadsOnTheDisconnectErrorAndOnlyLogsOthers() => Ui.Run(async () =>
+        public Task ErrorHandlerReloadsOnTheDisconnectErrorAndOnlyLogsOthers() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                var caller = new Form();
-                caller.Show();
-                await form.ErrorHandler(new Exception("boom"), "other error", caller);
-                Assert.True(Ui.Logged(form, "other error"));
-                Assert.False(caller.IsDisposed);
+            var caller = new Form();
+            caller.Show();
+            await form.ErrorHandler(new Exception("boom"), "other error", caller);
+            Assert.True(Ui.Logged(form, "other error"));
+            Assert.False(caller.IsDisposed);
 
-                var warning = Ui.Answer(dialog => dialog.AcceptButton.PerformClick());
-                var handled = form.ErrorHandler(new Exception("CefSharp.Web.WebClientException: Code: 8; lost"), "disconnected", caller);
-                Assert.Equal("Disconnected", await warning);
-                Assert.True(caller.IsDisposed);
-                await handled;
-                Assert.Contains("/inbox2?random=", form.Browser.WebView.CoreWebView2.Source);
-                await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("GetUser : 42")) == 2);
-                Assert.True(form.IsTokopediaComReady);
-            }
-            finally
-            {
-                form.Close();
-            }
+            var warning = Ui.Answer(dialog => dialog.AcceptButton.PerformClick());
+            var handled = form.ErrorHandler(new Exception("CefSharp.Web.WebClientException: Code: 8; lost"), "disconnected", caller);
+            Assert.Equal("Disconnected", await warning);
+            Assert.True(caller.IsDisposed);
+            await handled;
+            Assert.Contains("/inbox2?random=", form.Browser.WebView.CoreWebView2.Source);
+            await Ui.Until(() => form.DataLog.Count(l => l.Message.StartsWith("GetUser : 42")) == 2);
+            Assert.True(form.IsTokopediaComReady);
         });
     }
 }

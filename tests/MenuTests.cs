@@ -13,42 +13,25 @@ namespace Tests
     public class MenuTests
     {
         [Fact]
-        public Task AGuardedItemBeforeSignInOnlyWarns() => Ui.Run(async () =>
+        public Task AGuardedItemBeforeSignInOnlyWarns() => Ui.Run(false, async form =>
         {
-            var form = Ui.OpenForm();
-            try
-            {
-                var warning = Ui.Answer(dialog => dialog.AcceptButton.PerformClick());
-                Ui.ClickMenu(form, "Test");
-                Assert.StartsWith("TokopediaCom", await warning);
-                Assert.False(form.IsDebug);
-                Assert.False(Ui.Logged(form, "RESIPROKAL"));
-            }
-            finally
-            {
-                form.Close();
-            }
+            var warning = Ui.Answer(dialog => dialog.AcceptButton.PerformClick());
+            Ui.ClickMenu(form, "Test");
+            Assert.StartsWith("TokopediaCom", await warning);
+            Assert.False(form.IsDebug);
+            Assert.False(Ui.Logged(form, "RESIPROKAL"));
         });
 
         [Fact]
-        public Task DebugMarksItsNodeAndASecondClickClearsIt() => Ui.Run(async () =>
+        public Task DebugMarksItsNodeAndASecondClickClearsIt() => Ui.Run(false, async form =>
         {
-            var form = Ui.OpenForm();
-            try
-            {
-                var node = form.Aside.Nodes[1].Nodes[1];
-                Ui.ClickMenu(form, "Debug");
-                Assert.True(form.IsDebug);
-                Assert.NotEmpty(node.ToolTipText);
-                Ui.ClickMenu(form, "Debug");
-                Assert.False(form.IsDebug);
-                Assert.Empty(node.ToolTipText);
-                await Task.Yield();
-            }
-            finally
-            {
-                form.Close();
-            }
+            var node = form.Aside.Nodes[1].Nodes[1];
+            Ui.ClickMenu(form, "Debug");
+            Assert.True(form.IsDebug);
+            Assert.NotEmpty(node.ToolTipText);
+            Ui.ClickMenu(form, "Debug");
+            Assert.False(form.IsDebug);
+            Assert.Empty(node.ToolTipText);
         });
 
         [Fact]

@@ -28,99 +28,67 @@ namespace Tests
         }
 
         [Fact]
-        public Task OnlyMessagesForThisChannelAndAccountReachTheOutboxAndTheSite() => Ui.Run(async () =>
+        public Task OnlyMessagesForThisChannelAndAccountReachTheOutboxAndTheSite() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
+            using (var connection = Connect())
+            using (var channel = connection.CreateModel())
             {
-                using (var connection = Connect())
-                using (var channel = connection.CreateModel())
-                {
-                    var toId = "rb" + Guid.NewGuid().ToString("N");
-                    Publish(channel, 1505, 43, toId + "-other-account", "not for us");
-                    Publish(channel, 1506, 42, toId + "-other-channel", "not for us");
-                    Publish(channel, 1505, 42, toId, "from the backend");
+                var toId = "rb" + Guid.NewGuid().ToString("N");
+                Publish(channel, 1505, 43, toId + "-other-account", "not for us");
+                Publish(channel, 1506, 42, toId + "-other-channel", "not for us");
+                Publish(channel, 1505, 42, toId, "from the backend");
 
-                    await Ui.Until(() => form.Outbox.LstOutbox.Any(o => o.ToId == toId));
-                    Assert.DoesNotContain(form.Outbox.LstOutbox, o => o.ToId.StartsWith(toId + "-"));
-                    var entry = form.Outbox.LstOutbox.Single(o => o.ToId == toId);
-                    Assert.Equal(("Buyer " + toId, "from the backend", 1, 7L, 8L, 42L), (entry.ToName, entry.FirstMessage, entry.MessageCount, entry.CampaigId, entry.CampaignResultId, entry.SenderAccountId));
+                await Ui.Until(() => form.Outbox.LstOutbox.Any(o => o.ToId == toId));
+                Assert.DoesNotContain(form.Outbox.LstOutbox, o => o.ToId.StartsWith(toId + "-"));
+                var entry = form.Outbox.LstOutbox.Single(o => o.ToId == toId);
+                Assert.Equal(("Buyer " + toId, "from the backend", 1, 7L, 8L, 42L), (entry.ToName, entry.FirstMessage, entry.MessageCount, entry.CampaigId, entry.CampaignResultId, entry.SenderAccountId));
 
-                    form.Outbox.Cfg.OutboxMinInterval = form.Outbox.Cfg.NextProcessMin = 1;
-                    form.Outbox.Cfg.OutboxMaxInterval = form.Outbox.Cfg.NextProcessMax = 2;
-                    Ui.Get<UISwitch>(form.Outbox, "CmdOnOff").Active = true;
-                    await Ui.Until(() => Ui.SentChats().Result.Contains($"{{\"to\":\"{toId}\",\"message\":\"from the backend\"}}"));
-                    Assert.DoesNotContain(toId + "-", await Ui.SentChats());
-                }
-            }
-            finally
-            {
-                form.Close();
+                form.Outbox.Cfg.OutboxMinInterval = form.Outbox.Cfg.NextProcessMin = 1;
+                form.Outbox.Cfg.OutboxMaxInterval = form.Outbox.Cfg.NextProcessMax = 2;
+                Ui.Get<UISwitch>(form.Outbox, "CmdOnOff").Active = true;
+                await Ui.Until(() => Ui.SentChats().Result.Contains($"{{\"to\":\"{toId}\",\"message\":\"from the backend\"}}"));
+                Assert.DoesNotContain(toId + "-", await Ui.SentChats());
             }
         });
 
         [Fact]
-        public Task SendMessagePostsTheChatWithTheSessionCookies() => Ui.Run(async () =>
+        public Task SendMessagePostsTheChatWithTheSessionCookies() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                var toId = "sm" + Guid.NewGuid().ToString("N");
-                await form.sendMessage(toId, "hello there", "", 1, 2, 42);
-                Assert.Contains($"{{\"to\":\"{toId}\",\"message\":\"hello there\"}}", await Ui.SentChats());
-                Assert.True(Ui.Logged(form, $"sendMessage [{toId}] 1/2 : 200"));
+            var toId = "sm" + Guid.NewGuid().ToString("N");
+            await form.sendMessage(toId, "hello there", "", 1, 2, 42);
+            Assert.Contains($"{{\"to\":\"{toId}\",\"message\":\"hello there\"}}", await Ui.SentChats());
+            Assert.True(Ui.Logged(form, $"sendMessage [{toId}] 1/2 : 200"));
 
-                form.currentCookies = "";
-                await form.sendMessage(toId, "signed out", "", 1, 2, 42);
-                Assert.True(Ui.Logged(form, $"sendMessage [{toId}] 1/2 : 401"));
-                Assert.DoesNotContain("signed out", await Ui.SentChats());
-            }
-            finally
+            form.currentCookies = "";
+            await form.sendMessage(toId, "signed out", "", 1, 2, 42);
+            Assert.True(Ui.Logged(form, $"sendMessage [{toId}] 1/2 : 401"));
+            Assert.DoesNotContain("signed out", await Ui.SentChats());
+        });
+
+        [Fact]
+        public Task AChatThePageReportsIsPublishedToTheWebQueue() => Ui.Run(true, async form =>
+        {
+            using (var connection = Connect())
+            using (var channel = connection.CreateModel())
             {
-                form.Close();
+                var queue = App.Queue_Web + "髓" + App.Cfg.Rabbit_Domain;
+                channel.QueueDeclare(queue, true, false, false, null);
+                channel.QueuePurge(queue);
+                form.Browser.WebView.CoreWebView2.PostWebMessageFromPage("{\"from\":\"77\",\"name\":\"Buyer\",\"message\":\"is it ready?\"}");
+
+                BasicGetResult got = null;
+                await Ui.Until(() => (got = channel.BasicGet(queue, true)) != null);
+                var msg = JsonConvert.DeserializeObject<RabbitMsg>(Encoding.UTF8.GetString(got.Body.ToArray()));
+                Assert.Equal(("77", "42", "is it ready?", "Buyer", 1505, 42L, 3, 1L), (msg.SenderId, msg.ToId, msg.Detail.Body, msg.Contact.Name, msg.Data.ChannelId, msg.Detail.ProcessBy, msg.Detail.BodyType, msg.TenantId));
             }
         });
 
         [Fact]
-        public Task AChatThePageReportsIsPublishedToTheWebQueue() => Ui.Run(async () =>
+        public Task TheTestMenuRunsTheDebugCommand() => Ui.Run(true, async form =>
         {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                using (var connection = Connect())
-                using (var channel = connection.CreateModel())
-                {
-                    var queue = App.Queue_Web + "髓" + App.Cfg.Rabbit_Domain;
-                    channel.QueueDeclare(queue, true, false, false, null);
-                    channel.QueuePurge(queue);
-                    form.Browser.WebView.CoreWebView2.PostWebMessageFromPage("{\"from\":\"77\",\"name\":\"Buyer\",\"message\":\"is it ready?\"}");
-
-                    BasicGetResult got = null;
-                    await Ui.Until(() => (got = channel.BasicGet(queue, true)) != null);
-                    var msg = JsonConvert.DeserializeObject<RabbitMsg>(Encoding.UTF8.GetString(got.Body.ToArray()));
-                    Assert.Equal(("77", "42", "is it ready?", "Buyer", 1505, 42L, 3, 1L), (msg.SenderId, msg.ToId, msg.Detail.Body, msg.Contact.Name, msg.Data.ChannelId, msg.Detail.ProcessBy, msg.Detail.BodyType, msg.TenantId));
-                }
-            }
-            finally
-            {
-                form.Close();
-            }
-        });
-
-        [Fact]
-        public Task TheTestMenuRunsTheDebugCommand() => Ui.Run(async () =>
-        {
-            var form = await Ui.SignedInForm();
-            try
-            {
-                Ui.ClickMenu(form, "Test");
-                await Ui.Until(() => Ui.Logged(form, "RESIPROKAL "));
-                Assert.True(form.IsDebug);
-            }
-            finally
-            {
-                form.Close();
-            }
+            Ui.ClickMenu(form, "Test");
+            await Ui.Until(() => Ui.Logged(form, "RESIPROKAL "));
+            Assert.True(form.IsDebug);
         });
     }
 }

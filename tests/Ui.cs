@@ -65,6 +65,20 @@ namespace Tests
             return done.Task;
         }
 
+        // Runs a test on the window, opened as the program does (and signed in when asked), and closes it.
+        public static Task Run(bool signedIn, Func<FrmTokopediaCom, Task> test) => Run(async () =>
+        {
+            var form = signedIn ? await SignedInForm() : OpenForm();
+            try
+            {
+                await test(form);
+            }
+            finally
+            {
+                form.Close();
+            }
+        });
+
         public static async Task Until(Func<bool> condition, int seconds = 20)
         {
             for (var end = DateTime.Now.AddSeconds(seconds); !condition(); await Task.Delay(50))
