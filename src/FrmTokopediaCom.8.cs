@@ -184,7 +184,7 @@ namespace Obsalin
 
         /// <summary>
         /// Delivers one chat to a site user through the site's chat endpoint, signed in with the
-        /// session's cookies.
+        /// session's cookies; a chat the site did not take fails the task.
         /// </summary>
         public async Task sendMessage(string toId, string message, string type, long campaignId, long campaignResultId, long senderAccountId)
         {
@@ -199,11 +199,13 @@ namespace Obsalin
                     request.Headers.Add("Cookie", currentCookies);
                     var response = await client.SendAsync(request);
                     AddLog($"sendMessage [{toId}] {campaignId}/{campaignResultId} : {(int)response.StatusCode}", "sendMessage", true);
+                    response.EnsureSuccessStatusCode();
                 }
             }
             catch (Exception ex)
             {
                 AddLog($"sendMessage [{toId}] : {ex.Message}", "sendMessage", true);
+                throw;
             }
         }
 

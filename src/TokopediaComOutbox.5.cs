@@ -26,6 +26,7 @@ namespace Obsalin
         public async Task ProcessMessage()
         {
             int type = 0;
+            Outbox outbox = null;
 
             try
             {
@@ -34,8 +35,6 @@ namespace Obsalin
                 if (LstOutbox.Count > 0)
                 {
                     type = 2;
-
-                    Outbox outbox = null;
 
                     outbox = LstOutbox.Dequeue();
 
@@ -62,10 +61,7 @@ namespace Obsalin
                             {
                                 type = 8;
 
-                                _ = Invoke(new Action(async () =>
-                                {
-                                    await FrmInduk.sendMessage(outbox.ToId, msg, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId);
-                                }));
+                                await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, msg, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
 
                                 SaveOutboxToSessionFile();
 
@@ -97,10 +93,7 @@ namespace Obsalin
 
                                 foreach (var s in outbox.Messages)
                                 {
-                                    _ = Invoke(new Action(async () =>
-                                    {
-                                        await FrmInduk.sendMessage(outbox.ToId, s, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId);
-                                    }));
+                                    await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, s, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
 
                                     SaveOutboxToSessionFile();
                                     Application.DoEvents();
@@ -127,10 +120,7 @@ namespace Obsalin
 
                                 type = 16;
 
-                                _ = Invoke(new Action(async () =>
-                                {
-                                    _ = FrmInduk.sendMessage(outbox.ToId, f.Filename, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId);
-                                }));
+                                await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, f.Filename, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
 
                                 SaveOutboxToSessionFile();
                                 Application.DoEvents();
@@ -149,6 +139,10 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug($"{type} - {ex.Message}");
+
+                // A send that failed leaves its entry queued for the next turn.
+                if (outbox != null)
+                    LstOutbox.EnqueueWithoutDuplicates(outbox, outbox.Priority);
             }
 
             if (!IsStopped)

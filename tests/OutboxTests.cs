@@ -47,6 +47,31 @@ namespace Tests
         });
 
         [Fact]
+        public Task AMessageOrFileTheSiteDidNotTakeStaysQueuedForTheNextTurn() => Ui.Run(true, async form =>
+        {
+            var panel = form.Outbox;
+            var cookies = form.currentCookies;
+            form.currentCookies = "";
+            var toId = "fs" + Guid.NewGuid().ToString("N");
+            var entry = Entry(panel, toId, "Failed Message", true, "kept");
+            await panel.ProcessMessage();
+            Assert.Same(entry, panel.LstOutbox.Peek);
+            Assert.Equal(new[] { "kept" }, entry.Messages);
+
+            panel.LstOutbox.Clear();
+            var files = Entry(panel, toId, "Failed File", false, "");
+            files.Files.Add(new OutboxFile { Filename = "kept.png" });
+            await panel.ProcessMessage();
+            Assert.Same(files, panel.LstOutbox.Peek);
+            Assert.DoesNotContain(toId, await Ui.SentChats());
+
+            form.currentCookies = cookies;
+            await panel.ProcessMessage();
+            Assert.Equal(0, panel.LstOutbox.Count);
+            Assert.Contains($"{{\"to\":\"{toId}\",\"message\":\"kept.png\"}}", await Ui.SentChats());
+        });
+
+        [Fact]
         public Task TheSwitchCountsDownThenSendsAllMessagesThenFilesAndStopsWhenOff() => Ui.Run(true, async form =>
         {
             var panel = form.Outbox;

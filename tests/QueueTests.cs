@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
@@ -60,7 +61,7 @@ namespace Tests
             Assert.True(Ui.Logged(form, $"sendMessage [{toId}] 1/2 : 200"));
 
             form.currentCookies = "";
-            await form.sendMessage(toId, "signed out", "", 1, 2, 42);
+            await Assert.ThrowsAsync<HttpRequestException>(() => form.sendMessage(toId, "signed out", "", 1, 2, 42));
             Assert.True(Ui.Logged(form, $"sendMessage [{toId}] 1/2 : 401"));
             Assert.DoesNotContain("signed out", await Ui.SentChats());
         });
