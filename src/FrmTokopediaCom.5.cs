@@ -32,9 +32,11 @@ namespace Obsalin
                     };
                     
                     position = 2;
-                    FrmTokopediaCom._connection = factory.CreateConnection();
+                    if (FrmTokopediaCom._connection == null || !FrmTokopediaCom._connection.IsOpen)
+                        FrmTokopediaCom._connection = factory.CreateConnection();
                     position = 3;
-                    FrmTokopediaCom._channel = FrmTokopediaCom._connection.CreateModel();
+                    if (FrmTokopediaCom._channel == null || FrmTokopediaCom._channel.IsClosed)
+                        FrmTokopediaCom._channel = FrmTokopediaCom._connection.CreateModel();
                     position = 4;
                     var arguments = new Dictionary<string, object>();
                     arguments.Add("", App.RabbitExpired);

@@ -81,6 +81,12 @@ namespace Tests
                 await Ui.Until(() => (got = channel.BasicGet(queue, true)) != null);
                 var msg = JsonConvert.DeserializeObject<RabbitMsg>(Encoding.UTF8.GetString(got.Body.ToArray()));
                 Assert.Equal(("77", "42", "is it ready?", "Buyer", 1505, 42L, 3, 1L), (msg.SenderId, msg.ToId, msg.Detail.Body, msg.Contact.Name, msg.Data.ChannelId, msg.Detail.ProcessBy, msg.Detail.BodyType, msg.TenantId));
+
+                // The next chat goes out on the same connection.
+                var first = Ui.Get<IConnection>(form, "_connection");
+                form.Browser.WebView.CoreWebView2.PostWebMessageFromPage("{\"from\":\"78\",\"name\":\"Buyer\",\"message\":\"and now?\"}");
+                await Ui.Until(() => channel.BasicGet(queue, true) != null);
+                Assert.Same(first, Ui.Get<IConnection>(form, "_connection"));
             }
         });
 
