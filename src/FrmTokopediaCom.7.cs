@@ -24,8 +24,8 @@ namespace Obsalin
             Inbox?.Stop();
             Outbox?.Stop();
 
-            Driver?.DisposeAsync();
-            Browser?.Ct?.DisposeAsync();
+            if (Driver != null) await Driver.DisposeAsync();
+            if (Browser?.Ct != null) await Browser.Ct.DisposeAsync();
             Browser?.DisposeBrowser();
             consumerConnection?.Close();
             _connection?.Close();
