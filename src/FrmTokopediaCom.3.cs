@@ -66,7 +66,7 @@ namespace Obsalin
                 if (!Directory.Exists(folderDir)) Directory.CreateDirectory(folderDir);
                 Step = 3;
                 var ext = Path.GetExtension(Url);
-                var fileName = folderDir + "\\" + DateTime.Now.ToString("yyMMddHHmmss") + ext;
+                var fileName = folderDir + "\\" + IdGenerator2.NextId() + ext;
                 using (WebClient client = new WebClient())
                 {
                     await client.DownloadFileTaskAsync(new Uri(Url), fileName);
