@@ -56,7 +56,7 @@ namespace Obsalin
                         campaign.Status = 0;
                         campaign.Start = DateTime.Now.ToUniversalTime();
                         campaign.End = DateTime.Now.ToUniversalTime();
-                        campaign.ChannelId = 1505;
+                        campaign.ChannelId = ToolId;
                         campaign.ChannelNm = "";
                         campaign.AccountIds = "⃑";
                         campaign.ListIds = "덡";

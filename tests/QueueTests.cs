@@ -35,9 +35,9 @@ namespace Tests
             using (var channel = connection.CreateModel())
             {
                 var toId = "rb" + Guid.NewGuid().ToString("N");
-                Publish(channel, 1505, 43, toId + "-other-account", "not for us");
-                Publish(channel, 1506, 42, toId + "-other-channel", "not for us");
-                Publish(channel, 1505, 42, toId, "from the backend");
+                Publish(channel, FrmTokopediaCom.ToolId, 43, toId + "-other-account", "not for us");
+                Publish(channel, FrmTokopediaCom.ToolId + 1, 42, toId + "-other-channel", "not for us");
+                Publish(channel, FrmTokopediaCom.ToolId, 42, toId, "from the backend");
 
                 await Ui.Until(() => form.Outbox.LstOutbox.Any(o => o.ToId == toId));
                 Assert.DoesNotContain(form.Outbox.LstOutbox, o => o.ToId.StartsWith(toId + "-"));
@@ -80,7 +80,7 @@ namespace Tests
                 BasicGetResult got = null;
                 await Ui.Until(() => (got = channel.BasicGet(queue, true)) != null);
                 var msg = JsonConvert.DeserializeObject<RabbitMsg>(Encoding.UTF8.GetString(got.Body.ToArray()));
-                Assert.Equal(("77", "42", "is it ready?", "Buyer", 1505, 42L, 3, 1L), (msg.SenderId, msg.ToId, msg.Detail.Body, msg.Contact.Name, msg.Data.ChannelId, msg.Detail.ProcessBy, msg.Detail.BodyType, msg.TenantId));
+                Assert.Equal(("77", "42", "is it ready?", "Buyer", FrmTokopediaCom.ToolId, 42L, 3, 1L), (msg.SenderId, msg.ToId, msg.Detail.Body, msg.Contact.Name, msg.Data.ChannelId, msg.Detail.ProcessBy, msg.Detail.BodyType, msg.TenantId));
 
                 // The next chat goes out on the same connection.
                 var first = Ui.Get<IConnection>(form, "_connection");
