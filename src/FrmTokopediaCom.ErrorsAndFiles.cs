@@ -46,7 +46,7 @@ namespace Obsalin
         }
         #endregion
 
-        #region GetLangFile
+        #region GetLocalFile
         async public Task<string> GetLocalFile(string Url)
         {
             string resFile = "";
