@@ -14,13 +14,13 @@ namespace Obsalin
     {
         private async void SetupForm(Account account, object frmMenu)
         {
-            var idAwait = 0;
+            var step = 0;
             try
             {
-                idAwait = 1;
+                step = 1;
                 Account = account;
                 FrmMenu = frmMenu;
-                idAwait = 2;
+                step = 2;
                 ToolName = $"{ToolCode}-{Account.Name}";
                 Text = ToolName;
                 Icon = App.FrmMain.Icon;
@@ -32,16 +32,16 @@ namespace Obsalin
                 TabLogs.BackColor = BackColor;
                 LblProgres.BackColor = Aside.BackColor;
 
-                idAwait = 3;
+                step = 3;
                 var kode = $"{Account.Code}-{Account.Id}";
                 var pluginsetting = App.Pluginsettings.Where(o => o.Code == kode).FirstOrDefault();
                 Cfg = pluginsetting == null ? new AppSettings() : JsonConvert.DeserializeObject<AppSettings>(pluginsetting.Isi);
 
-                idAwait = 4;
+                step = 4;
                 CreateMenus();
-                idAwait = 5;
+                step = 5;
                 SetupBrowser();
-                idAwait = 6;
+                step = 6;
                 Log = new AxLog(this, DataLog) { Visible = true, Dock = DockStyle.Fill };
                 TabLogs.Controls.Add(Log);
 
@@ -56,48 +56,48 @@ namespace Obsalin
                 isDone = true;
                 TimerSendMessage.Elapsed += OnTimerSendMessage;
 
-                idAwait = 7;
+                step = 7;
                 App.TranslateForms.Add(this);
                 App.LstFormBrowser.Add(this);
 
-                idAwait = 8;
+                step = 8;
                 TranslateForm();
             }
             catch (Exception ex)
             {
-                AddLog($"{account.Name} > {idAwait}, {ex.Message}", "SetupForm", true);
+                AddLog($"{account.Name} > {step}, {ex.Message}", "SetupForm", true);
             }
         }
 
         public async void SocketJS()
         {
-            var idAwait = 0;
+            var step = 0;
             try
             {
-                idAwait = 1;
+                step = 1;
                 await Browser.WebView.CoreWebView2.ExecuteScriptAsync(JSsocket ?? "");
                 Browser.WebView.CoreWebView2.WebMessageReceived -= OnWebMessageReceived;
                 Browser.WebView.CoreWebView2.WebMessageReceived += OnWebMessageReceived;
             }
             catch (Exception ex)
             {
-                AddLog($"{idAwait}, {ex.Message}", "SocketJS", true);
+                AddLog($"{step}, {ex.Message}", "SocketJS", true);
             }
         }
 
         public async void Start()
         {
-            var idAwait = 0;
+            var step = 0;
             try
             {
-                idAwait = 1;
+                step = 1;
                 MainContainer.SelectedTab = MainContainer.TabPages[""];
-                idAwait = 2;
+                step = 2;
                 if (IsDebug)
                     SetTreeviewTooltipByTag(ToolCode, "");
 
                 StartQueue();
-                idAwait = 3;
+                step = 3;
                 int interval = 10000, i = 0;
                 for (; i < interval / 100; i++)
                 {
@@ -106,12 +106,12 @@ namespace Obsalin
                     await Task.Delay(100);
                 }
 
-                idAwait = 4;
+                step = 4;
                 await Browser.InitBrowser();
             }
             catch (Exception ex)
             {
-                Log.AddData($"{idAwait}, {ex.Message}", "", "", true);
+                Log.AddData($"{step}, {ex.Message}", "", "", true);
             }
         }
     }

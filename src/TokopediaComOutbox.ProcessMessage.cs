@@ -25,26 +25,26 @@ namespace Obsalin
 
         public async Task ProcessMessage()
         {
-            int type = 0;
+            int step = 0;
             Outbox outbox = null;
 
             try
             {
-                type = 1;
+                step = 1;
 
                 if (LstOutbox.Count > 0)
                 {
-                    type = 2;
+                    step = 2;
 
                     outbox = LstOutbox.Dequeue();
 
                     AdaPerubahan = true;
 
-                    type = 3;
+                    step = 3;
 
                     if (outbox != null)
                     {
-                        type = 4;
+                        step = 4;
 
                         var msg = outbox.FirstMessage;
 
@@ -53,26 +53,26 @@ namespace Obsalin
                             outbox.Messages.Remove(outbox.FirstMessage);
                         }
 
-                        type = 7;
+                        step = 7;
 
                         if (!string.IsNullOrEmpty(msg))
                         {
                             if (outbox.IsSendPerMessage)
                             {
-                                type = 8;
+                                step = 8;
 
                                 await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, msg, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
 
                                 SaveOutboxToSessionFile();
 
-                                type = 9;
+                                step = 9;
 
                                 NextPriority++;
                                 outbox.Priority = NextPriority;
                                 outbox.Messages.Remove(outbox.FirstMessage);
                                 outbox.MessageCount = outbox.Messages.Count() + outbox.Files.Count();
 
-                                type = 10;
+                                step = 10;
 
                                 if (outbox.Messages.Count() > 0)
                                 {
@@ -89,7 +89,7 @@ namespace Obsalin
                             }
                             else
                             {
-                                type = 11;
+                                step = 11;
 
                                 foreach (var s in outbox.Messages)
                                 {
@@ -101,24 +101,24 @@ namespace Obsalin
                                     await Task.Delay(1000 * 2);
                                 }
 
-                                type = 12;
+                                step = 12;
 
                                 outbox.Messages.Clear();
                                 outbox.MessageCount = outbox.Messages.Count() + outbox.Files.Count();
                             }
                         }
 
-                        type = 12;
+                        step = 12;
 
                         if (outbox.Files.Count() > 0 && outbox.Messages.Count() == 0)
                         {
-                            type = 13;
+                            step = 13;
 
                             foreach (var file in outbox.Files)
                             {
                                 var f = file;
 
-                                type = 16;
+                                step = 16;
 
                                 await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, f.Filename, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
 
@@ -138,7 +138,7 @@ namespace Obsalin
             }
             catch (Exception ex)
             {
-                App.Debug($"{type} - {ex.Message}");
+                App.Debug($"{step} - {ex.Message}");
 
                 // A send that failed leaves its entry queued for the next turn.
                 if (outbox != null)
