@@ -75,9 +75,6 @@ namespace Obsalin
                 LstFiles.Add(Url, fileName);
                 Step = 5;
                 resFile = fileName;
-                folderDir = null;
-                ext = null;
-                fileName = null;
             }
             catch(Exception ex)
             {

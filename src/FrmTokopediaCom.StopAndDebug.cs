@@ -40,14 +40,13 @@ namespace Obsalin
                 IsDebug = true;
                 SetTreeviewTooltipByTag(Rec("⭐⭐⭐⭐⭐"), Rec("⭐"));
                 string target = "", content = "";
-                string cmd = Cmd;
-                if (cmd == Rec("⭙⭙⭙⭙⭙⭙⭙⭙⭙"))
+                if (Cmd == Rec("⭙⭙⭙⭙⭙⭙⭙⭙⭙"))
                 {
                     step = 121;
                     AddLog(Cmd+"", Rec("⭙⭙⭙⭙⭙"), IsDebug, "");
                     content = "java/javascript";
                     await sendMessage(target, content, Rec("⭙⭙⭙⭙⭙"), 0, 0, 0);
-                }else if (cmd == "")
+                }else if (Cmd == "")
                 {
                     step = 122;
                     AddLog(Cmd+Rec("⭙⭘⭛⭚⭙⭘⭛"), Rec("⭙⭙⭙⭙⭙"), IsDebug, "");

@@ -122,8 +122,6 @@ namespace Obsalin
                     position = 99;
                     FrmTokopediaCom._channel.BasicPublish("", App.Queue_Web + "髓" + App.Cfg.Rabbit_Domain, null, body: Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(rabbitMsg)));
 
-                    factory = null; arguments = null; rabbitMsg = null; campaign = null; campaignResult = null; campaignContact = null;
-
 
 				}
                 catch(Exception ex)

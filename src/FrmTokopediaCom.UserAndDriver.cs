@@ -53,14 +53,12 @@ namespace Obsalin
                         if (client != null)
                             client.Dispose();
                     }
-                    client = null;
                 }
                 finally
                 {
                     if (handler != null)
                         handler.Dispose();
                 }
-                handler = null;
                 step = 8;
                 AddLog("GetUser : " + currentUserId, "", true, "");
             }

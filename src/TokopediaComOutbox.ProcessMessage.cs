@@ -116,11 +116,9 @@ namespace Obsalin
 
                             foreach (var file in outbox.Files)
                             {
-                                var f = file;
-
                                 step = 16;
 
-                                await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, f.Filename, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
+                                await (Task)Invoke(new Func<Task>(() => FrmInduk.sendMessage(outbox.ToId, file.Filename, "", outbox.CampaigId, outbox.CampaignResultId, outbox.SenderAccountId)));
 
                                 SaveOutboxToSessionFile();
                                 Application.DoEvents();

@@ -14,8 +14,7 @@ namespace Obsalin
             try
             {
                 check_line = 1;
-                int PriorityQueueFirstCount = LstOutbox.Count;
-                if (PriorityQueueFirstCount == 0)
+                if (LstOutbox.Count == 0)
                 {
                     this.NextPriority = 0;
 
@@ -44,8 +43,7 @@ namespace Obsalin
                     }
                 }
                 check_line = 7;
-                int PriorityQueueSecondCount = LstOutbox.Count;
-                if (PriorityQueueSecondCount == 1)
+                if (LstOutbox.Count == 1)
                 {
                     this.CounterNextProcess = new RandomGenerator().Next(Cfg.OutboxMinInterval, Cfg.OutboxMaxInterval);
                 }

@@ -75,9 +75,7 @@ namespace Obsalin
                 TimerNextProcess.Stop();
                 LedNextProcess.Text = string.Empty;
 
-                var rand = new RandomGenerator();
-
-                CounterNextProcess = rand.Next(Cfg.NextProcessMin, Cfg.NextProcessMax);
+                CounterNextProcess = new RandomGenerator().Next(Cfg.NextProcessMin, Cfg.NextProcessMax);
 
                 // process
                 await ProcessMessage();
